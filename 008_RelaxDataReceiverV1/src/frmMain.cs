@@ -53,7 +53,7 @@ namespace Relax_DataReceiver_V1
         {
             this.InitializeComponent();
             CErrLog.cErrLog.evNewError += new CErrLog.cErrLog.delMyNewErr(cErrLog_evNewError);
-            string folderDir = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + Application.ProductName;
+            string folderDir = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\" + Application.ProductName;
             if (!Directory.Exists(folderDir))
             {
                 Directory.CreateDirectory(folderDir);
@@ -175,15 +175,15 @@ namespace Relax_DataReceiver_V1
             // Any other DeviceType leaves every device item unchecked, which keeps Open disabled.
             switch (_rde.ReceiverSettings.DeviceType)
             {
-                case DeviceType.QuantoFix:
+                case DeviceType.QuantoFix_Relax:
 
                     this.mnuQuantofix.Checked = true;
                     break;
-                case DeviceType.Uryxxon:
+                case DeviceType.URYXXON_Relax:
 
                     this.mnuUryxxon.Checked = true;
                     break;
-                case DeviceType.Uni500:
+                case DeviceType.URYXXON_500_Uni:
 
                     this.mnu500uni.Checked = true;
                     break;
@@ -408,7 +408,7 @@ namespace Relax_DataReceiver_V1
                 switch (tsmi.Tag.ToString())
                 {
                     case "QRelax":
-                        this._rde.ReceiverSettings.DeviceType = DeviceType.QuantoFix;
+                        this._rde.ReceiverSettings.DeviceType = DeviceType.QuantoFix_Relax;
                         // Choosing a device overwrites baud, data bits and parity with that
                         // device's preset: 19200/8/None here, and 9600 for Uni500.
                         this._rde.ReceiverSettings.BaudRate = 19200;
@@ -416,13 +416,13 @@ namespace Relax_DataReceiver_V1
                         this._rde.ReceiverSettings.PortParity = System.IO.Ports.Parity.None;
                         break;
                     case "URelax":
-                        this._rde.ReceiverSettings.DeviceType = DeviceType.Uryxxon;
+                        this._rde.ReceiverSettings.DeviceType = DeviceType.URYXXON_Relax;
                         this._rde.ReceiverSettings.BaudRate = 19200;
                         this._rde.ReceiverSettings.Databits = 8;
                         this._rde.ReceiverSettings.PortParity = System.IO.Ports.Parity.None;
                         break;
                     case "U500uni":
-                        this._rde.ReceiverSettings.DeviceType = DeviceType.Uni500;
+                        this._rde.ReceiverSettings.DeviceType = DeviceType.URYXXON_500_Uni;
                         this._rde.ReceiverSettings.BaudRate = 9600;
                         this._rde.ReceiverSettings.Databits = 8;
                         this._rde.ReceiverSettings.PortParity = System.IO.Ports.Parity.None;
