@@ -24,7 +24,7 @@ namespace Tests
             return new UParameter { Name = name, Value = value, Priority = priority, Unit = unit, Genauigkeit = tolerance, ARB = arb };
         }
 
-        static XmlNamespaceManager Load(string path, out XmlDocument doc)
+        internal static XmlNamespaceManager Load(string path, out XmlDocument doc)
         {
             doc = new XmlDocument();
             doc.Load(path);

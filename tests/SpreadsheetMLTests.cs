@@ -29,13 +29,9 @@ namespace Tests
 
             doc.WriteDocument(path);
 
-            XmlDocument xml = new XmlDocument();
-            xml.Load(path);
+            XmlDocument xml;
+            XmlNamespaceManager ns = ExportTests.Load(path, out xml);
             File.Delete(path);
-            XmlNamespaceManager ns = new XmlNamespaceManager(xml.NameTable);
-            ns.AddNamespace("ss", "urn:schemas-microsoft-com:office:spreadsheet");
-            ns.AddNamespace("o", "urn:schemas-microsoft-com:office:office");
-            ns.AddNamespace("x", "urn:schemas-microsoft-com:office:excel");
             Assert.Equal("Results <1>", xml.SelectSingleNode("/ss:Workbook/o:DocumentProperties/o:Title", ns).InnerText);
             Assert.Equal("Lab", xml.SelectSingleNode("/ss:Workbook/o:DocumentProperties/o:Author", ns).InnerText);
             XmlNode font = xml.SelectSingleNode("/ss:Workbook/ss:Styles/ss:Style[@ss:ID='s1']/ss:Font", ns);
