@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Ports;
+using System.Reflection;
 using System.Text;
 using DataReceiver;
 using DataTypes;
@@ -45,6 +46,20 @@ namespace Tests
         {
             Assert.Equal(42, Assert.Single(Feed(new ReceiverUryxxonRelax(), ParserTests.Report)).SeqNo);
             Assert.Equal(7, Assert.Single(Feed(new ReceiverQuantofixRelax(new ReceiverSettings()), ParserTests.Records)).SeqNo);
+        }
+
+        [Theory]
+        [InlineData(StopBits.Two, StopBits.Two)]
+        [InlineData(StopBits.None, StopBits.One)]
+        public void OpenAppliesConfiguredStopBits(StopBits configured, StopBits applied)
+        {
+            ReceiverRelax receiver = new ReceiverRelax();
+            receiver.Settings = new ReceiverSettings { ComPortName = "/dev/ttyNOSUCHPORT", BaudRate = 9600, Databits = 8, PortStopBits = configured };
+
+            Assert.ThrowsAny<IOException>(() => receiver.OpenComPort());
+
+            SerialPort port = (SerialPort)typeof(ReceiverBase).GetProperty("COM", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(receiver);
+            Assert.Equal(applied, port.StopBits);
         }
 
         [Fact]

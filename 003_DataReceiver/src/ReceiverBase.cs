@@ -80,6 +80,12 @@ namespace DataReceiver
             _COM.Parity = Settings.PortParity;
             _COM.BaudRate = Settings.BaudRate;
             _COM.DataBits = Settings.Databits;
+            // None is never valid on a port; it stands for stop bits not yet set, so the port keeps
+            // its default.
+            if (Settings.PortStopBits != StopBits.None)
+            {
+                _COM.StopBits = Settings.PortStopBits;
+            }
             _COM.Open();
         }
 

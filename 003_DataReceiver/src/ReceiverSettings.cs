@@ -102,6 +102,8 @@ namespace DataReceiver
                 // resources.
                 xrs.DtdProcessing = DtdProcessing.Prohibit;
                 xrs.XmlResolver = null;
+                // Disposing the reader closes the file as well, also when Deserialize throws.
+                xrs.CloseInput = true;
                 using (XmlReader xr = XmlReader.Create(sw, xrs))
                 {
                     rs = ser.Deserialize(xr) as ReceiverSettings;
