@@ -4,7 +4,9 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using CErrLog;
+using CybeTor;
 using DataReceiver;
+using DataTypes;
 using Relax_DataReceiver_V1;
 using Xunit;
 
@@ -12,6 +14,31 @@ namespace Tests
 {
     public class ProgramTests
     {
+        static T Field<T>(frmMain form, string name)
+        {
+            return (T)typeof(frmMain).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        static void WithForm(Action<frmMain, string> job)
+        {
+            string configHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
+            frmMain form = new frmMain();
+            EventInfo evNewError = typeof(cErrLog).GetEvent("evNewError");
+            try
+            {
+                job(form, dir);
+            }
+            finally
+            {
+                evNewError.RemoveEventHandler(null, Delegate.CreateDelegate(typeof(cErrLog.delMyNewErr), form, "cErrLog_evNewError"));
+                form.Dispose();
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configHome);
+                Directory.Delete(dir, true);
+            }
+        }
+
         [Fact]
         public void PortNamesSortByTextThenNumber()
         {
@@ -23,14 +50,9 @@ namespace Tests
         [Fact]
         public void ChoosingDeviceSavesItsPreset()
         {
-            string configHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
-            frmMain form = new frmMain();
-            EventInfo evNewError = typeof(cErrLog).GetEvent("evNewError");
-            try
+            WithForm((form, dir) =>
             {
-                ToolStripMenuItem item = (ToolStripMenuItem)typeof(frmMain).GetField("mnu500uni", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                ToolStripMenuItem item = Field<ToolStripMenuItem>(form, "mnu500uni");
                 item.PerformClick();
 
                 Assert.True(item.Checked);
@@ -38,14 +60,30 @@ namespace Tests
                 Assert.StartsWith(dir, ReceiverSettings.ConfigPath);
                 Assert.Equal(DeviceType.URYXXON_500_Uni, saved.DeviceType);
                 Assert.Equal(9600, saved.BaudRate);
-            }
-            finally
+            });
+        }
+
+        [Fact]
+        public void CancelledSaveKeepsResultsAndLog()
+        {
+            WithForm((form, dir) =>
             {
-                evNewError.RemoveEventHandler(null, Delegate.CreateDelegate(typeof(cErrLog.delMyNewErr), form, "cErrLog_evNewError"));
-                form.Dispose();
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", configHome);
-                Directory.Delete(dir, true);
-            }
+                ReflektometerDataexport rde = Field<ReflektometerDataexport>(form, "_rde");
+                rde.LastResult = new UStripResult { RawData = "raw" };
+                rde.Results.Enqueue(rde.LastResult);
+                Field<TextBox>(form, "txtLog").Text = "raw";
+                ToolStripButton btnSave = Field<ToolStripButton>(form, "btnSave");
+                btnSave.Enabled = true;
+                Timer cancel = new Timer { Interval = 200 };
+                cancel.Tick += (s, e) => Application.OpenForms[Application.OpenForms.Count - 1].Close();
+                cancel.Start();
+                btnSave.PerformClick();
+                cancel.Dispose();
+
+                Assert.Single(rde.Results);
+                Assert.Equal("raw", Field<TextBox>(form, "txtLog").Text);
+                Assert.True(btnSave.Enabled);
+            });
         }
     }
 }

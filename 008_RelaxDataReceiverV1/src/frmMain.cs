@@ -284,13 +284,13 @@ namespace Relax_DataReceiver_V1
             if (sfd.ShowDialog() == DialogResult.OK)
             {
                 this._rde.saveData(sfd.FileName);
+                // Refreshes the counter. The separator and result text it appends are wiped two
+                // lines below.
+                this.setProcCount();
+                this.btnSave.Enabled = false;
+                this.btnClear.Enabled = false;
+                this.txtLog.Text = "";
             }
-            // Refreshes the counter. The separator and result text it appends are wiped two lines
-            // below.
-            this.setProcCount();
-            this.btnSave.Enabled = false;
-            this.btnClear.Enabled = false;
-            this.txtLog.Text = "";
 
         }
 
