@@ -108,18 +108,22 @@ namespace CErrLog
                                     // The file name includes the full type name, for example
                                     // 201801011200000000_System.String.xml.
                                     TempFinalPath = this._errPath + "\\" + strSecondMarker + "_" + strClass + ".xml";
-                                    StreamWriter writer2 = new StreamWriter(TempFinalPath);
-                                    XmlSerializer serializer1 = new XmlSerializer(ob.GetType());
-                                    serializer1.Serialize(writer2, ob);
-                                    writer2.Close();
+                                    using (StreamWriter writer2 = new StreamWriter(TempFinalPath))
+                                    {
+                                        XmlSerializer serializer1 = new XmlSerializer(ob.GetType());
+                                        serializer1.Serialize(writer2, ob);
+                                        writer2.Close();
+                                    }
                                     break;
 
                                 case FormaterTypes.Bin: // Binary
                                     TempFinalPath = this._errPath + "\\" + strSecondMarker + "_" + strClass + ".bin";
-                                    FileStream serializationStream = new FileStream(TempFinalPath, FileMode.Create, FileAccess.ReadWrite); 
-                                    BinaryFormatter BinFormatterSerializer = new BinaryFormatter();
-                                    BinFormatterSerializer.Serialize(serializationStream, ob);
-                                    serializationStream.Close();
+                                    using (FileStream serializationStream = new FileStream(TempFinalPath, FileMode.Create, FileAccess.ReadWrite))
+                                    {
+                                        BinaryFormatter BinFormatterSerializer = new BinaryFormatter();
+                                        BinFormatterSerializer.Serialize(serializationStream, ob);
+                                        serializationStream.Close();
+                                    }
                                     break;
                             }
                             _errFilePaths.Add(TempFinalPath);
