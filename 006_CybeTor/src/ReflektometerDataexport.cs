@@ -86,7 +86,12 @@ namespace CybeTor
         public void OpenComPort()
         {
 
-            // Each call creates a new receiver and replaces the previous one without closing it.
+            // Each call creates a new receiver; a previous one is closed first, so its port is free
+            // for the new one.
+            if (_rec != null)
+            {
+                _rec.CloseComPort();
+            }
             _rec = new ReceiverRelax(_ReceiverSettings);
             _rec.evUxResultReady += new delUxResultReady(_proc_evUxResultReady);
             _rec.OpenComPort();
