@@ -93,7 +93,7 @@ namespace CybeTor
                 _rec.CloseComPort();
             }
             _rec = new ReceiverRelax(_ReceiverSettings);
-            _rec.evUxResultReady += new delUxResultReady(_proc_evUxResultReady);
+            _rec.evUxResultReady += new delUxResultReady(_rec_evUxResultReady);
             _rec.OpenComPort();
         }
 
@@ -105,7 +105,7 @@ namespace CybeTor
             _rec.CloseComPort();
         }
 
-        void _proc_evUxResultReady(UStripResult result)
+        void _rec_evUxResultReady(UStripResult result)
         {          
             LastResult = result;
             Results.Enqueue(result);

@@ -95,7 +95,7 @@ namespace DataReceiver
             ReceiverSettings  rs = null;
             if ((Path != null) && (System.IO.File.Exists(Path)))
             {
-                StreamReader sw = new StreamReader(Path, System.Text.Encoding.Unicode);
+                StreamReader sr = new StreamReader(Path, System.Text.Encoding.Unicode);
                 XmlSerializer ser = new XmlSerializer(typeof(ReceiverSettings));
                 XmlReaderSettings xrs = new XmlReaderSettings();
                 // With no DTDs and no resolver, the file cannot reference external entities or
@@ -104,14 +104,14 @@ namespace DataReceiver
                 xrs.XmlResolver = null;
                 // Disposing the reader closes the file as well, also when Deserialize throws.
                 xrs.CloseInput = true;
-                using (XmlReader xr = XmlReader.Create(sw, xrs))
+                using (XmlReader xr = XmlReader.Create(sr, xrs))
                 {
                     rs = ser.Deserialize(xr) as ReceiverSettings;
                 }
                 // False marks settings read from a file. True marks fresh defaults, where BaudRate
                 // and Databits are 0 and ComPortName is null.
                 rs.NewSet = false;
-                sw.Close();
+                sr.Close();
             }
             else
             {

@@ -27,11 +27,11 @@ namespace Relax_DataReceiver_V1
         /// whatever the saved baud rate is.
         /// </summary>
         int _baudrateIndex = 4;
-        int[] _bitrates = { 8, 7 };
+        int[] _databits = { 8, 7 };
         /// <summary>
         /// Starts at 0 (8 bits), so the first click selects 7 regardless of the saved value.
         /// </summary>
-        int _bitrateIndex;
+        int _databitsIndex;
         Parity[] _Paritys = { Parity.None, Parity.Even, Parity.Mark, Parity.Odd, Parity.Space };
         /// <summary>
         /// Starts at 0 (None), so the first click selects Even.
@@ -77,9 +77,9 @@ namespace Relax_DataReceiver_V1
             bool hasSelectCom = false;
             bool hasSelectDevice = false;
 
-            foreach (ToolStripMenuItem tsmComPig in mnuComPort.DropDownItems)
+            foreach (ToolStripMenuItem tsmComPort in mnuComPort.DropDownItems)
             {
-                if (tsmComPig.Checked)
+                if (tsmComPort.Checked)
                 {
                     hasSelectCom = true;
                 }
@@ -329,13 +329,13 @@ namespace Relax_DataReceiver_V1
         {
             if (this._settingsChangeable)
             {
-                this._bitrateIndex++;
+                this._databitsIndex++;
 
-                if (this._bitrateIndex > this._bitrates.GetUpperBound(0))
+                if (this._databitsIndex > this._databits.GetUpperBound(0))
                 {
-                    this._bitrateIndex = 0;
+                    this._databitsIndex = 0;
                 }
-                this._rde.ReceiverSettings.Databits = this._bitrates[this._bitrateIndex];
+                this._rde.ReceiverSettings.Databits = this._databits[this._databitsIndex];
                 this.lblBits.Text = _rde.ReceiverSettings.Databits.ToString();
                 this._rde.ReceiverSettings.SaveToFile(ReceiverSettings.ConfigPath);
             }
