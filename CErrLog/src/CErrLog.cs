@@ -6,7 +6,6 @@ using System.Xml.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using System.Security.Cryptography;
 using System.Xml.Schema;
 using CErrLog;
 
@@ -74,9 +73,6 @@ namespace CErrLog
             // the later file replaces the earlier one.
             int iNoOfUnknownObj = 0;
 
-            RSACryptoServiceProvider provider = new RSACryptoServiceProvider();
-            RSAParameters parameters = provider.ExportParameters(true);
-            RSAParameters parameters2 = provider.ExportParameters(false);
             string TempFinalPath = "";
 
             if (ex!=null)
@@ -112,7 +108,6 @@ namespace CErrLog
                                     {
                                         XmlSerializer serializer1 = new XmlSerializer(ob.GetType());
                                         serializer1.Serialize(writer2, ob);
-                                        writer2.Close();
                                     }
                                     break;
 
@@ -122,7 +117,6 @@ namespace CErrLog
                                     {
                                         BinaryFormatter BinFormatterSerializer = new BinaryFormatter();
                                         BinFormatterSerializer.Serialize(serializationStream, ob);
-                                        serializationStream.Close();
                                     }
                                     break;
                             }
