@@ -48,7 +48,7 @@ namespace CybeTor
         /// </summary>
         public List<UStripResult> ResultList
         {
-            get { return _Results.ToList<UStripResult>(); }
+            get { return _Results.ToList(); }
             set
             {
                 foreach (UStripResult result in value)

@@ -61,7 +61,7 @@ namespace DataProzessor
         /// </summary>
         private void Receiver_evDataReady(Queue<string> DataQueue, int len)
         {
-                // String auslesen, Parameter suchen und Datentabelle fÃ¼llen 
+                // String auslesen, Parameter suchen und Datentabelle füllen 
                 _txt = DataQueue.Dequeue();
                 procData(_txt);
              

@@ -68,8 +68,7 @@ namespace DataReceiver
             StreamWriter sw = new StreamWriter(Path,false,System.Text.Encoding.Unicode );
             // Only public read/write properties go into the XML, NewSet and DeviceType included.
             XmlSerializer ser = new XmlSerializer(typeof(ReceiverSettings));
-            ReceiverSettings  obj = this;
-            ser.Serialize(sw, obj);
+            ser.Serialize(sw, this);
             sw.Flush();
             sw.Close();
         }

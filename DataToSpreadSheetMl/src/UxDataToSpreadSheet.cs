@@ -143,11 +143,11 @@ namespace DataToSpreadSheetMl
                     if (param.Unit != null && NameWithUnitTolerance[param.Name].hasUnit) 
                     {
 
-                        row[param.Name.Trim() + " Unit"] = param.Unit;;
+                        row[param.Name.Trim() + " Unit"] = param.Unit;
                     }
                     if (param.Genauigkeit != null && NameWithUnitTolerance[param.Name].hasTolerance)
                     {
-                        row[param.Name.Trim() + " Tolerance"] = param.Genauigkeit; ;
+                        row[param.Name.Trim() + " Tolerance"] = param.Genauigkeit;
                     }
                     if (param.ARB != null && NameWithUnitTolerance[param.Name].hasARB)
                     {
